@@ -6,10 +6,6 @@ using VlabMechanicEngine;
 using Autofac;
 using VallaTor;
 
-using IXDATECAction;
-using IXDATECObject;
-using QualaTra;
-using IXDATECConstructure;
 using BrideLin;
 
 namespace AgentSystemExtension

@@ -5,10 +5,6 @@ using NLua;
 using VlabMechanicEngine;
 using Autofac;
 
-using IXDATECAction;
-using IXDATECObject;
-using QualaTra;
-using IXDATECConstructure;
 using BrideLin;
 
 namespace AgentSystemExtension

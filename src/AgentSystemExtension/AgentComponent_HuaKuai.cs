@@ -4,10 +4,6 @@ using AgentSystem;
 using NLua;
 using Autofac;
 using VlabMechanicEngine;
-using IXDATECAction;
-using IXDATECObject;
-using QualaTra;
-using IXDATECConstructure;
 using BrideLin;
 
 namespace AgentSystemExtension

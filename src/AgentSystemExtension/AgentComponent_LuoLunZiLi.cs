@@ -5,8 +5,6 @@ using NLua;
 using VlabMechanicEngine;
 using Autofac;
 using VallaTor;
-using IXDATECAction;
-using IXDATECObject;
 using ASETool;
 
 namespace AgentSystemExtension

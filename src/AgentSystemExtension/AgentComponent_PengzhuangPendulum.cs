@@ -1,7 +1,6 @@
 using UnityEngine;
 using AgentAttributeInCSharp;
 using VallaTor;
-using DRATEDEXTool;
 using NLua;
 using Autofac;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using AgentAttributeInCSharp;
 using BrideLin;
 using VallaTor;
-using DRATEDEXTool;
 using NLua;
 using Autofac;
 

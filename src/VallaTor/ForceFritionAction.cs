@@ -1,7 +1,6 @@
 using AgentSystem;
 using ASETool;
 using VallaTor;
-using MechanicEngine;
 using UnityEngine;
 namespace VallaTor
 {

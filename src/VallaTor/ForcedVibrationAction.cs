@@ -1,7 +1,6 @@
 using AgentSystem;
 using ASETool;
 using VallaTor;
-using MechanicEngine;
 using System.Collections.Generic;
 using UnityEngine;
 namespace VallaTor

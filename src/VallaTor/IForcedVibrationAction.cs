@@ -1,4 +1,3 @@
-using DRATEDEXTool.Action;
 
 namespace VallaTor
 {

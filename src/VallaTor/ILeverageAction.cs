@@ -1,5 +1,4 @@
 using System;
-using DRATEDEXTool.Action;
 
 namespace VallaTor
 {

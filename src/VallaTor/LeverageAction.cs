@@ -1,6 +1,5 @@
 using AgentSystem;
 using ASETool;
-using MechanicEngine;
 using System;
 using UnityEngine;
 namespace VallaTor
