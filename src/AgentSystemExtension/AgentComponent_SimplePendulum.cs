@@ -48,8 +48,7 @@ namespace AgentSystemExtension
         }
 
         /// <summary>
-        /// This three-argument overload only validates the first two IDs; the call it makes uses
-        /// just keDuChiID.
+        /// Sets the hook and ball as the two-argument overload does, then the block keDuChiID.
         /// </summary>
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.canread, FuncNetPro = FUNCNETPRO.NOREPLICATE)]
         public void SetObject(string objID1, string objID2, string keDuChiID)
@@ -64,6 +63,7 @@ namespace AgentSystemExtension
                 }
                 if (action != null)
                 {
+                    action.SetObject(objID1, objID2);
                     action.SetBlock(keDuChiID);
                 }
             }

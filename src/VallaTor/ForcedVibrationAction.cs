@@ -22,6 +22,7 @@ namespace VallaTor
             // Dictionary.Add throws if the same objId is bound twice. A null from AddComponent,
             // when the object is unknown, is still stored.
             _ForcedVibration.Add(objId, comp);
+            _MechanicEngineComAdpter = comp;
         }
         public void SetVibrationObject(float drivingObjLength, string drivingObjID, float forcedVibrationObjLength, string forcedVibrationObjID, float drivingSwingAngularForced, float drivingSwingAngularBegin)
         {
