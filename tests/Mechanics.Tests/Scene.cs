@@ -67,11 +67,16 @@ namespace Mechanics.Tests
         }
 
         /// <summary>
-        /// Runs a scene script in the host's Lua state; the state is returned for reading globals.
+        /// Runs a scene script in the host's Lua state, with the given globals; the state is returned
+        /// for reading globals.
         /// </summary>
-        public static Lua Run(string script)
+        public static Lua Run(string script, params (string name, object value)[] globals)
         {
             Lua lua = Host.CreateState();
+            foreach (var (name, value) in globals)
+            {
+                lua[name] = value;
+            }
             lua.DoString("import('Stubs', 'UnityEngine')\n" + script);
             return lua;
         }
