@@ -176,8 +176,8 @@ namespace AgentSystemExtension
             // axis, taken as absolute values. The quadrant branches restore the signs.
             float ACsin = Mathf.Abs(deltaX) / AB;
             float ACcos = Mathf.Abs(deltaY) / AB;
-            // lengthAC = sqrt(AB² + r²). For AB = 5 and r = 3, it is sqrt(34) ≈ 5.83.
-            float lengthAC = Mathf.Sqrt(AB * AB + r2);
+            // lengthAC = sqrt(AB² - r²), the tangent length. For AB = 5 and r = 3, it is 4.
+            float lengthAC = Mathf.Sqrt(AB * AB - r2);
             
             float lengthACRatio = lengthAC / AB;
             float lengthBDRatio = circleRadius / AB;
@@ -211,7 +211,7 @@ namespace AgentSystemExtension
                     quadrant = 4;
                 }
             }
-            else if (-1 == XYMutiplySymbol && -2 == deltaXSymbol - deltaYSymbol)
+            else if (-1 == XYMutiplySymbol && 2 == deltaXSymbol - deltaYSymbol)
             {
                 quadrant = 3;
 
@@ -255,22 +255,22 @@ namespace AgentSystemExtension
                 ADcos = ACsin * lengthBDRatio - ACcos * lengthACRatio;
             }
 
-            Vector2 a = new Vector2(point.x + lengthAC * BDcos, point.y + lengthAC * BDsin);
+            Vector2 a = new Vector2(point.x + lengthAC * BDsin, point.y + lengthAC * BDcos);
 
-            Vector2 b = new Vector2(point.x + lengthAC * ADcos, point.y + lengthAC * ADsin);
+            Vector2 b = new Vector2(point.x + lengthAC * ADsin, point.y + lengthAC * ADcos);
 
             // Vector2 converts implicitly to Vector3 with z = 0, so the cross product of two
-            // planar vectors points only along z. Its y is then always 0, and this check returns
-            // Vector2.zero in every case.
+            // planar vectors points only along z; its sign tells on which side of the centre's
+            // line to point a lies.
             Vector3 c = a - circleCenter;
             Vector3 d = Vector3.Cross(point - circleCenter, c);
 
-            if (0 == d.y)
+            if (0 == d.z)
             {
                 return Vector2.zero;
             }
 
-            if (0 < d.y)
+            if (0 < d.z)
             {
                 if (isClockWise)
                 {
