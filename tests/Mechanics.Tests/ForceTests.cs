@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using AgentSystemExtension;
 using UnityEngine;
 using Xunit;

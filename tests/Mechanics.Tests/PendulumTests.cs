@@ -45,7 +45,7 @@ namespace Mechanics.Tests
             pendulum.SetOffset(30);
 
             Assert.Equal(1, Vector3.Distance(hook.Position, ball.Position), 4);
-            Assert.Equal(30, Vector3.Angle(Vector3.zero - Vector3.up, ball.Position - hook.Position), 2);
+            Assert.Equal(30, Vector3.Angle(-Vector3.up, ball.Position - hook.Position), 2);
             Assert.True(ball.Position.x > 0);
         }
 
