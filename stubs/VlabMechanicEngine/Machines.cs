@@ -326,7 +326,7 @@ namespace VlabMechanicEngine
                 ChangeDeformation(_hooked.Mass * MechanicEngine.Gravity / _elasticity);
             }
             _hooked.AddForce((_hookPoint() - _linkPoint()).normalized * GetSpringForce());
-            if (_hooked.Position.x != _hookedPosition.x || _hooked.Position.y != _hookedPosition.y || _hooked.Position.z != _hookedPosition.z)
+            if (Vector3.Distance(_hooked.Position, _hookedPosition) > 0)
             {
                 _hookedPosition = _hooked.Position;
                 HookObjectPositionChangedCallback?.Invoke(_hookedPosition);
