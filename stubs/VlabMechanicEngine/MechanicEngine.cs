@@ -142,12 +142,25 @@ namespace VlabMechanicEngine
         }
 
         /// <summary>
-        /// Keeps the present distance between the two points, read anew at each step; mo1 follows.
+        /// The two points are read anew at each step; mo1 follows. Fixed keeps point1 at its
+        /// present offset from point2; Hinge keeps the present distance between the two points.
         /// </summary>
         public void LinkTwoObject(MechanicObject mo1, Func<Vector3> point1, MechanicObject mo2, Func<Vector3> point2, LinkType type)
         {
-            float distance = Vector3.Distance(point1(), point2());
-            _links.Add(new Link(mo1, mo2, () => HoldDistance(mo1, point1(), mo2, point2(), distance)));
+            if (type == LinkType.Fixed)
+            {
+                Vector3 offset = point1() - point2();
+                _links.Add(new Link(mo1, mo2, () =>
+                {
+                    mo1.Position += point2() + offset - point1();
+                    mo1.Velocity = mo2.Velocity;
+                }));
+            }
+            else
+            {
+                float distance = Vector3.Distance(point1(), point2());
+                _links.Add(new Link(mo1, mo2, () => HoldDistance(mo1, point1(), mo2, point2(), distance)));
+            }
         }
 
         public void RemoveLink(MechanicObject mo1, MechanicObject mo2)

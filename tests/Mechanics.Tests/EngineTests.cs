@@ -146,6 +146,22 @@ namespace Mechanics.Tests
             Assert.NotEqual(1, ball.Position.x);
         }
 
+        [Fact]
+        public void FixedPathLink_HoldsThePointWhereItWas()
+        {
+            Body car = _scene.Add("Car", new Vector3(0, 4, 0), 0, true);
+            Body lamp = _scene.Add("Lamp", new Vector3(1, 4, 0), 1);
+            var tip = new GameObject("Tip");
+            tip.transform.position = new Vector3(1, 4.5f, 0);
+            tip.transform.SetParent(lamp.Transform);
+
+            _scene.Engine.AddLink(lamp.Id, "Tip", car.Id, "", 0);
+            Scene.Step(0.5);
+
+            Assert.Equal(1, tip.transform.position.x, 3);
+            Assert.Equal(4.5f, tip.transform.position.y, 3);
+        }
+
         /// <summary>
         /// Seconds that a ball hinged 1 m below a hook, a little to the side, takes to swing to the
         /// vertical, with its centre of mass moved by offset first.
