@@ -125,20 +125,8 @@ namespace VlabMechanicEngine
         /// </summary>
         public void LinkTwoObject(MechanicObject mo1, MechanicObject mo2, Vector3 axis, LinkType type)
         {
-            if (type == LinkType.Fixed)
-            {
-                Vector3 offset = mo1.Position - mo2.Position;
-                _links.Add(new Link(mo1, mo2, () =>
-                {
-                    mo1.Position = mo2.Position + offset;
-                    mo1.Velocity = mo2.Velocity;
-                }));
-            }
-            else
-            {
-                float distance = Vector3.Distance(mo1.CenterOfMass, mo2.Position);
-                _links.Add(new Link(mo1, mo2, () => HoldDistance(mo1, mo1.CenterOfMass, mo2, mo2.Position, distance)));
-            }
+            Func<Vector3> point1 = type == LinkType.Fixed ? () => mo1.Position : () => mo1.CenterOfMass;
+            LinkTwoObject(mo1, point1, mo2, () => mo2.Position, type);
         }
 
         /// <summary>
