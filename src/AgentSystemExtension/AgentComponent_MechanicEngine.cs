@@ -337,8 +337,10 @@ namespace AgentSystemExtension
 				dotEnd = (dotEnd + 360) % 360;
 			}
 
-            // A count of 0 makes this step infinite or NaN, while the loop below still runs once.
-            float oneAngle = (dotEnd - dotStart) / count;
+            // The sweep is taken modulo 360, so a start at -90° and an end at -45° (wrapped to
+            // 315°) sweeps 45°, not 405°. A count of 0 makes this step infinite or NaN, while the
+            // loop below still runs once.
+            float oneAngle = ((dotEnd - dotStart) % 360) / count;
 
             // The loop runs count + 1 times, so both endpoints are included. For count = 4, it
             // returns 5 points.

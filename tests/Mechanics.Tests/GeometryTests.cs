@@ -63,6 +63,12 @@ namespace Mechanics.Tests
             Assert.All(points, p => Assert.Equal(1, p.magnitude, 4));
             Assert.Equal(Mathf.Sqrt(0.5f), points[1].x, 4);
             Assert.Equal(Mathf.Sqrt(0.5f), points[1].y, 4);
+
+            // From -90° to -45°: the arc between them, not once round the circle and on.
+            Vector2[] negative = _scene.Engine.GetCircleArcPoints(Vector2.zero, 1, new Vector2(-1, 0), new Vector2(-1, 1), 2);
+
+            Assert.Equal(-Mathf.Sin(67.5f * Mathf.PI / 180f), negative[1].x, 4);
+            Assert.Equal(Mathf.Cos(67.5f * Mathf.PI / 180f), negative[1].y, 4);
         }
 
         /// <summary>
