@@ -1,5 +1,6 @@
 using UnityEngine;
 using VlabMechanicEngine;
+using Autofac;
 
 namespace VallaTor
 {
@@ -7,7 +8,7 @@ namespace VallaTor
     /// Registered as IBuoyantForceAdpter. Both properties are write-only and forward straight to
     /// the owner's BuoyantForce component.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(IBuoyantForceAdpter))]
+    [Register(As = typeof(IBuoyantForceAdpter))]
     class BuoyantForceAdpter : MechanicComponentAdpter, IBuoyantForceAdpter
     {
         private BuoyantForce _com;

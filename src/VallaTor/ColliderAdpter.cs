@@ -1,7 +1,8 @@
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(IColliderAdpter))]
+    [Register(As = typeof(IColliderAdpter))]
     class ColliderAdpter : MechanicComponentAdpter, IColliderAdpter
     {
         private VlabMechanicEngine.ForceCollider _com;

@@ -1,12 +1,13 @@
 using System;
 using UnityEngine;
 using Object = System.Object;
+using Autofac;
 namespace VallaTor
 {
     /// <summary>
     /// 圆锥摆的适配器
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(IConicalPendulumAdpter))]
+    [Register(As = typeof(IConicalPendulumAdpter))]
     class ConicalPendulumAdpter : MechanicComponentAdpter, IConicalPendulumAdpter
     {
         private VlabMechanicEngine.ConicalPendulum _com;

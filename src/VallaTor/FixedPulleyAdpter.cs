@@ -1,12 +1,13 @@
 using UnityEngine;
 using VlabMechanicEngine;
+using Autofac;
 
 namespace VallaTor
 {
     /// <summary>
     /// Registered as IFixedPulleyAdpter and wraps the owner's FixedPulley component.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(IFixedPulleyAdpter))]
+    [Register(As = typeof(IFixedPulleyAdpter))]
     class FixedPulleyAdpter : MechanicComponentAdpter, IFixedPulleyAdpter
     {
         private FixedPulley _com;

@@ -2,9 +2,10 @@ using AgentSystem;
 using ASETool;
 using VallaTor;
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     class ForceFritionAction : MechanicEngineComAction, IForceFrictionAction
     {
         IFritionAdpter adapter;

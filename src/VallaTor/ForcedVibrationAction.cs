@@ -3,9 +3,10 @@ using ASETool;
 using VallaTor;
 using System.Collections.Generic;
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     class ForcedVibrationAction : MechanicEngineComAction, IForcedVibrationAction
     {
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using VlabMechanicEngine;
+using Autofac;
 
 namespace VallaTor
 {
@@ -8,7 +9,7 @@ namespace VallaTor
     /// Registered with Autofac as IForcedVibrationAdpter; it wraps the ForcedVibration component of
     /// the object it is given through SetOwner.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(IForcedVibrationAdpter))]
+    [Register(As = typeof(IForcedVibrationAdpter))]
     class ForcedVibrationAdpter : MechanicComponentAdpter, IForcedVibrationAdpter
     {
         private ForcedVibration _com;

@@ -1,6 +1,8 @@
+using Autofac;
+
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(IFritionAdpter))]
+    [Register(As = typeof(IFritionAdpter))]
     class FrictionAdpter : MechanicComponentAdpter, IFritionAdpter
     {
         private VlabMechanicEngine.ForceFriction _com;

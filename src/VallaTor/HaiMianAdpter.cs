@@ -1,7 +1,8 @@
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(IHaiMianAdpter))]
+    [Register(As = typeof(IHaiMianAdpter))]
     class HaiMianAdpter : MechanicComponentAdpter, IHaiMianAdpter
     {
         private VlabMechanicEngine.HaiMianModel _com;

@@ -1,9 +1,10 @@
 using System;
 using UnityEngine;
 using Object = System.Object;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(IHuaKuaiAdpter))]
+    [Register(As = typeof(IHuaKuaiAdpter))]
     class HuaKuaiAdpter : MechanicComponentAdpter, IHuaKuaiAdpter
     {
         private VlabMechanicEngine.HuaKuai _com;

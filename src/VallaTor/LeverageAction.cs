@@ -2,9 +2,10 @@ using AgentSystem;
 using ASETool;
 using System;
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     public class LeverageAction : MechanicEngineComAction, ILeverageAction
     {
         ILeverageAdpter _adapter;

@@ -1,12 +1,13 @@
 using System;
 using VlabMechanicEngine;
+using Autofac;
 
 namespace VallaTor
 {
     /// <summary>
     /// Registered as ILeverageAdpter and wraps the owner's Leverage component.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(ILeverageAdpter))]
+    [Register(As = typeof(ILeverageAdpter))]
     class LeverageAdpter : MechanicComponentAdpter,ILeverageAdpter
     {
         private Leverage _com;

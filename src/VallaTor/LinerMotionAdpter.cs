@@ -1,7 +1,8 @@
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(ILinerMotionAdpter))]
+    [Register(As = typeof(ILinerMotionAdpter))]
     internal class LinerMotionAdpter : MechanicComponentAdpter, ILinerMotionAdpter
     {
         private VlabMechanicEngine.LinerMotion _com;

@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using VlabMechanicEngine;
+using Autofac;
 
 namespace VallaTor
 {
@@ -8,7 +9,7 @@ namespace VallaTor
     /// Registered as ILuoLunZiLiAdpter. It drives the owner's LineDraw component and reports status
     /// as an int code.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(ILuoLunZiLiAdpter))]
+    [Register(As = typeof(ILuoLunZiLiAdpter))]
     class LuoLunZiLiAdpter : MechanicComponentAdpter, ILuoLunZiLiAdpter
     {
         private LineDraw _com;

@@ -1,9 +1,10 @@
 using System;
 using UnityEngine;
 using Object = System.Object;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(IMagnetForceAdpter))]
+    [Register(As = typeof(IMagnetForceAdpter))]
     class MagnetForceAdpter : MechanicComponentAdpter, IMagnetForceAdpter
     {
         private VlabMechanicEngine.MagnetForce _com;

@@ -3,13 +3,14 @@ using ASETool;
 using UnityEngine;
 using Vector3 = UnityEngine.Vector3;
 using VlabMechanicEngine;
+using Autofac;
 namespace VallaTor
 {
     /// <summary>
     /// Registered as a singleton, and it also wraps the process-wide adapter and engine instances,
     /// so all callers share one simulation.
     /// </summary>
-    [Autofac.RegisterAttribute(Singleton = true)]
+    [Register(Singleton = true)]
     public class MechanicEngineAction : IMechanicEngineAction
     {
         private IMechanicEngineAdpter _MechanicEngineAdpter;

@@ -7,7 +7,7 @@ namespace VallaTor
     /// Singleton = false gives each resolve its own action, so each one binds its own component
     /// adapter.
     /// </summary>
-    [RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     class PengzhuangPendulumAction : MechanicEngineComAction, IPengzhuangPendulumAction
     {
         private IPengzhuangPendulumAdpter adapter;

@@ -1,7 +1,8 @@
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(IPengzhuangPendulumAdpter))]
+    [Register(As = typeof(IPengzhuangPendulumAdpter))]
     class PengzhuangPendulumAdpter : MechanicComponentAdpter, IPengzhuangPendulumAdpter
     {
         private VlabMechanicEngine.PengzhuangPendulum _com;

@@ -7,7 +7,7 @@ namespace VallaTor
     /// Non-singleton, so each resolve binds separately. Every member forwards to _adapter, which
     /// throws if Bind has not run or the engine adapter was null.
     /// </summary>
-    [RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     public class PulleyAction : MechanicEngineComAction, IPulleyAction
     {
         private IPulleyAdpter _adapter;

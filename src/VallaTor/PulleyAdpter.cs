@@ -1,5 +1,6 @@
 using UnityEngine;
 using VlabMechanicEngine;
+using Autofac;
 
 namespace VallaTor
 {
@@ -7,7 +8,7 @@ namespace VallaTor
     /// Registered as IPulleyAdpter. It keeps the owner because the left and right link paths are
     /// resolved under the owner's own transform.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(IPulleyAdpter))]
+    [Register(As = typeof(IPulleyAdpter))]
     class PulleyAdpter : MechanicComponentAdpter, IPulleyAdpter
     {
         private Pulley _com;

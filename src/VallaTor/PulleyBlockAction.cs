@@ -6,7 +6,7 @@ namespace VallaTor
     /// <summary>
     /// Non-singleton. Every member dereferences _adapter, so Bind must run first.
     /// </summary>
-    [RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     public class PulleyBlockAction : MechanicEngineComAction, IPulleyBlockAction
     {
         private IPulleyBlockAdpter _adapter;

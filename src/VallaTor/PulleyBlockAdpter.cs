@@ -1,12 +1,13 @@
 using UnityEngine;
 using VlabMechanicEngine;
+using Autofac;
 
 namespace VallaTor
 {
     /// <summary>
     /// Registered as IPulleyBlockAdpter and wraps the owner's PulleyBlock component.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(IPulleyBlockAdpter))]
+    [Register(As = typeof(IPulleyBlockAdpter))]
     class PulleyBlockAdpter : MechanicComponentAdpter, IPulleyBlockAdpter
     {
         private PulleyBlock _com;

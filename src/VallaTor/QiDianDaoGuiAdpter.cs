@@ -1,7 +1,8 @@
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(IQiDianDaoGuiAdpter))]
+    [Register(As = typeof(IQiDianDaoGuiAdpter))]
     class QiDianDaoGuiAdpter : MechanicComponentAdpter, IQiDianDaoGuiAdpter
     {
         private VlabMechanicEngine.QiDianDaoGui _com;

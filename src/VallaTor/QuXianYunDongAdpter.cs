@@ -1,8 +1,9 @@
 using System;
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(IQuXianYunDongAdpter))]
+    [Register(As = typeof(IQuXianYunDongAdpter))]
     class QuXianYunDongAdpter : MechanicComponentAdpter, IQuXianYunDongAdpter
     {
         private VlabMechanicEngine.QuXianYunDong _com;

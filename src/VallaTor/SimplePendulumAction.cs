@@ -7,7 +7,7 @@ namespace VallaTor
     /// Non-singleton. Unlike the collision pendulum, there is no guard before Bind here, so calling
     /// a member first throws.
     /// </summary>
-    [RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     class SimplePendulumAction: MechanicEngineComAction, ISimplePendulumAction
     {
         private ISimplePendulumAdpter adapter;

@@ -1,10 +1,11 @@
 using UnityEngine;
+using Autofac;
 namespace VallaTor
 {
     /// <summary>
     /// 单摆的适配器
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(ISimplePendulumAdpter))]
+    [Register(As = typeof(ISimplePendulumAdpter))]
     class SimplePendulumAdpter : MechanicComponentAdpter, ISimplePendulumAdpter
     {
         private VlabMechanicEngine.SimplePendulum _com;

@@ -1,9 +1,10 @@
 using System;
 using UnityEngine;
 using Object = System.Object;
+using Autofac;
 namespace VallaTor
 {
-    [Autofac.RegisterAttribute(As = typeof(ISmallCarAdpter))]
+    [Register(As = typeof(ISmallCarAdpter))]
     class SmallCarAdpter : MechanicComponentAdpter, ISmallCarAdpter
     {
         private VlabMechanicEngine.SmallCar _com;

@@ -7,7 +7,7 @@ namespace VallaTor
     /// <summary>
     /// Non-singleton. All members throw if they are used before Bind has set the adapter.
     /// </summary>
-    [RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     public class SpringDynamometerAction : MechanicEngineComAction, ISpringDynamometerAction
     {
         private ISpringDynamometerAdpter adapter;

@@ -1,13 +1,14 @@
 using System;
 using UnityEngine;
 using VlabMechanicEngine;
+using Autofac;
 
 namespace VallaTor
 {
     /// <summary>
     /// Registered as ISpringDynamometerAdpter and wraps the owner's SpringDynamometer component.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(ISpringDynamometerAdpter))]
+    [Register(As = typeof(ISpringDynamometerAdpter))]
     class SpringDynamometerAdpter : MechanicComponentAdpter, ISpringDynamometerAdpter
     {
         private SpringDynamometer _com;

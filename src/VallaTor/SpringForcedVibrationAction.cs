@@ -6,7 +6,7 @@ namespace VallaTor
     /// Non-singleton. The properties are write-only and forward without checks, so Bind must come
     /// first.
     /// </summary>
-    [RegisterAttribute(Singleton = false)]
+    [Register(Singleton = false)]
     class SpringForcedVibrationAction:MechanicEngineComAction, ISpringForcedVibrationAction
     {
         private ISpringForcedVibrationAdpter adapter;

@@ -1,10 +1,11 @@
 using UnityEngine;
+using Autofac;
 namespace VallaTor 
 {
     /// <summary>
     /// 固有频率不等于驱动频率的，一个弹簧，外力驱动的，水平弹簧振子模型.
     /// </summary>
-    [Autofac.RegisterAttribute(As = typeof(ISpringForcedVibrationAdpter))]
+    [Register(As = typeof(ISpringForcedVibrationAdpter))]
     class SpringForcedVibrationAdpter : MechanicComponentAdpter, ISpringForcedVibrationAdpter
     { 
         private VlabMechanicEngine.SpringForcedVibration _com;
