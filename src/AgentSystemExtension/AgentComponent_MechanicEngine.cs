@@ -351,8 +351,8 @@ namespace AgentSystemExtension
                 float xRatio = Mathf.Sin(angle);
                 float yRatio = Mathf.Cos(angle);
 
-                list.Add(new Vector2((float)circleRadius * xRatio + circleCenter.x,
-                                                 (float)circleRadius * yRatio + circleCenter.y));
+                list.Add(new Vector2(circleRadius * xRatio + circleCenter.x,
+                                                 circleRadius * yRatio + circleCenter.y));
             }
 
             return list.ToArray();

@@ -43,9 +43,9 @@ namespace AgentSystemExtension
         {
             // Wraps the Lua function in a C# delegate. The null-conditional call makes a nil
             // callback a no-op instead of throwing on each rotate event.
-            System.Action<bool> rotateState = (deformation) =>
+            System.Action<bool> rotateState = (isRotate) =>
             {
-                callback?.Call(deformation);
+                callback?.Call(isRotate);
             };
             action.isRotateEvent(rotateState);
         }

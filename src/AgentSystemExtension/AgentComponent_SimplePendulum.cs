@@ -114,8 +114,7 @@ namespace AgentSystemExtension
         {
             // There is no null check and no try here, so a missing action throws straight into the
             // Lua caller.
-            float cycle = action.GetCycle();
-            return cycle;
+            return action.GetCycle();
         }
     }
 }

@@ -103,10 +103,9 @@ namespace AgentSystemExtension
         [AgentAttriInFunction(LuaAccess = LUAACCESSTYPE.canread, FuncNetPro = FUNCNETPRO.NOREPLICATE)]
         public void AddHookObjectPositionChangedCallback(LuaFunction callback)
         {
-            // The lambda parameter is named deformation, but it carries the hook position vector.
-            System.Action<Vector3> a = (deformation) =>
+            System.Action<Vector3> a = (position) =>
             {
-                callback?.Call(deformation);
+                callback?.Call(position);
             };
             _action.AddHookObjectPositionChangedCallback(a);
         }

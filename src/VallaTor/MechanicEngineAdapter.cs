@@ -65,10 +65,9 @@ namespace VallaTor
 
         public string AddObject(GameObject go, float mass, bool isStatic)
         {
-            GameObject tempgo = go;
-            if (tempgo == null) return "";
+            if (go == null) return "";
 
-            MechanicObject mobj = _MechanicEngine.AddObject(mass, tempgo, isStatic);
+            MechanicObject mobj = _MechanicEngine.AddObject(mass, go, isStatic);
             if (mobj == null) return "";
 
             // The engine object's guid is the string id used by every other call.
