@@ -5,7 +5,7 @@ using Xunit;
 namespace Mechanics.Tests
 {
     /// <summary>
-    /// Jobs 1 to 3: engine objects, the simulation and object properties, links.
+    /// Engine objects, the simulation and object properties, links.
     /// </summary>
     public class EngineTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace Mechanics.Tests
 {
     /// <summary>
-    /// Jobs 11 to 20: buoyancy, bounce, friction, slider, air track, linear and curved motion,
+    /// Buoyancy, bounce, friction, slider, air track, linear and curved motion,
     /// cart, magnet, sponge.
     /// </summary>
     public class ForceTests

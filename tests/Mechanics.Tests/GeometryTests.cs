@@ -8,7 +8,7 @@ using Xunit;
 namespace Mechanics.Tests
 {
     /// <summary>
-    /// Jobs 4 and 26: circle geometry, the charged beam in a deflection tube.
+    /// Circle geometry, the charged beam in a deflection tube.
     /// </summary>
     public class GeometryTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 namespace Mechanics.Tests
 {
     /// <summary>
-    /// Jobs 21 to 25: lever, pulley, pulley block, spring scale, fixed pulley.
+    /// Lever, pulley, pulley block, spring scale, fixed pulley.
     /// </summary>
     public class MachineTests
     {

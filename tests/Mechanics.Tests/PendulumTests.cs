@@ -6,7 +6,7 @@ using Xunit;
 namespace Mechanics.Tests
 {
     /// <summary>
-    /// Jobs 5 to 10: Bind and UnBind; simple, conical and collision pendulums; forced vibrations.
+    /// Bind and UnBind; simple, conical and collision pendulums; forced vibrations.
     /// </summary>
     public class PendulumTests
     {
